@@ -1,0 +1,46 @@
+namespace AnimationOrTween {
+	/// <summary>
+	/// Values are signed so a direction can be used as a multiplier or sign; Toggle is 0 as the
+	/// neutral case.
+	/// </summary>
+	public enum Direction {
+		Reverse = -1,
+		Toggle = 0,
+		Forward = 1,
+	}
+
+	/// <summary>
+	/// Signs mirror Direction, so a condition can be matched against the direction just played.
+	/// </summary>
+	public enum DisableCondition {
+		DisableAfterReverse = -1,
+		DoNotDisable = 0,
+		DisableAfterForward = 1,
+	}
+
+	public enum EnableCondition {
+		DoNothing = 0,
+		EnableThenPlay = 1,
+		IgnoreDisabledState = 2,
+	}
+
+	/// <summary>
+	/// Numbers can be stored in serialized data, so reordering them would change saved settings.
+	/// </summary>
+	public enum Trigger {
+		OnClick = 0,
+		OnHover = 1,
+		OnPress = 2,
+		OnHoverTrue = 3,
+		OnHoverFalse = 4,
+		OnPressTrue = 5,
+		OnPressFalse = 6,
+		OnActivate = 7,
+		OnActivateTrue = 8,
+		OnActivateFalse = 9,
+		OnDoubleClick = 10,
+		OnSelect = 11,
+		OnSelectTrue = 12,
+		OnSelectFalse = 13,
+	}
+}

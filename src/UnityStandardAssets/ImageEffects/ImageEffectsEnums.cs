@@ -1,0 +1,40 @@
+namespace UnityStandardAssets.ImageEffects {
+	/// <summary>
+	/// Stored by number in serialized settings, so inserting or reordering values would shift saved
+	/// choices.
+	/// </summary>
+	public enum AAMode {
+		FXAA2 = 0,
+		FXAA3Console = 1,
+		FXAA1PresetA = 2,
+		FXAA1PresetB = 3,
+		NFAA = 4,
+		SSAA = 5,
+		DLAA = 6,
+	}
+
+	public enum BloomScreenBlendMode {
+		Screen = 0,
+		Add = 1,
+	}
+
+	/// <summary>
+	/// Auto is 0 so it is the default for a new field.
+	/// </summary>
+	public enum HDRBloomMode {
+		Auto = 0,
+		On = 1,
+		Off = 2,
+	}
+
+	public enum LensflareStyle34 {
+		Ghosting = 0,
+		Anamorphic = 1,
+		Combined = 2,
+	}
+
+	public enum TweakMode34 {
+		Basic = 0,
+		Complex = 1,
+	}
+}
