@@ -209,8 +209,8 @@ public class levelcomplete : MonoBehaviour {
 				once = false;
 			}
 		}
-		// Setting timeScale to 0 freezes gameplay; it stays 0 until something else restores it,
-		// the scene reload in Next included.
+		// Setting timeScale to 0 freezes gameplay; the scene reload in Next starts it again
+		// (Nguitween.Start).
 		Time.timeScale = 0;
 		
 	} 

@@ -43,6 +43,7 @@ public class Nguitween : MonoBehaviour {
 		once = true;
 		resumed = true;
 		paused = false;
+		Time.timeScale = 1;
 	}
 	
 	public void  restart()
