@@ -32,12 +32,13 @@ public static class Scenes
 		return col;
 	}
 
-	static T Panel<T>(string name, Transform parent = null) where T : Component
+	static UIPanel Panel(string name)
 	{
-		var go = Obj(name, parent);
-		go.AddComponent<UIPanel>().alpha = 0;
+		var go = Obj(name);
+		var panel = go.AddComponent<UIPanel>();
+		panel.alpha = 0;
 		go.AddComponent<TweenAlpha>();
-		return go.GetComponent<T>();
+		return panel;
 	}
 
 	static GUITexture Button(string name, Transform parent, float x, float y)
@@ -101,8 +102,8 @@ public static class Scenes
 		Obj("FuelText", gauges["Fuel"].transform).AddComponent<Text>();
 		Obj("Time", canvas).AddComponent<Text>();
 
-		var selectionPanel = Panel<UIPanel>("LevelSelectionPanel");
-		var completePanel = Panel<UIPanel>("LevelCompletePanel");
+		var selectionPanel = Panel("LevelSelectionPanel");
+		var completePanel = Panel("LevelCompletePanel");
 		var locks = new GameObject[6];
 		for (int i = 0; i < 6; i++) locks[i] = Obj("Lvl" + (i + 1) + "Lock", completePanel.transform);
 
@@ -187,12 +188,12 @@ public static class Scenes
 		menu.RCCCanvasObj = canvas.gameObject;
 		menu.pause = pause;
 
-		var fading = Panel<UIPanel>("Fading");
+		var fading = Panel("Fading");
 		var tween = Obj("NguiTween").AddComponent<Nguitween>();
-		tween.gameoverpanel = Panel<UIPanel>("GameOverPanel");
-		tween.pausePanel = Panel<UIPanel>("PausePanel");
+		tween.gameoverpanel = Panel("GameOverPanel");
+		tween.pausePanel = Panel("PausePanel");
 		tween.fading = fading;
-		tween.pauseimage = Panel<UIPanel>("PauseImage");
+		tween.pauseimage = Panel("PauseImage");
 		tween.buswhite = buses[0]; tween.bus = buses[1]; tween.redbus = buses[2];
 		tween.image = h["Image"]; tween.image1 = h["Image1"]; tween.image2 = h["Image2"];
 		tween.meter = h["Meter"]; tween.meter1 = h["Meter1"]; tween.gas = h["Gas"]; tween.brake = h["Brake"];
