@@ -22,8 +22,8 @@ public class AdButton : MonoBehaviour {
 		// is required.
 		if (ArmyTruckAd==true) {
 		
-			// GetMouseButton is true on every frame the button is held, not only on the press.
-			if (Input.GetMouseButton(0) && GetComponent<GUITexture>().HitTest (Input.mousePosition))
+			// GetMouseButtonDown is true only on the press, so a held button opens one page.
+			if (Input.GetMouseButtonDown(0) && GetComponent<GUITexture>().HitTest (Input.mousePosition))
 			{
 
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.door.army.truck.driver.duty.sim.free.apps");
@@ -34,7 +34,7 @@ public class AdButton : MonoBehaviour {
 
 		if (SuzukiAd == true) {
 		
-			if (Input.GetMouseButton(0) && GetComponent<GUITexture>().HitTest (Input.mousePosition))
+			if (Input.GetMouseButtonDown(0) && GetComponent<GUITexture>().HitTest (Input.mousePosition))
 			{
 
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.door.real.drive.van.sim.apps");
@@ -44,7 +44,7 @@ public class AdButton : MonoBehaviour {
 
 		if (CargoHillAd == true) {
 
-			if (Input.GetMouseButton(0) && GetComponent<GUITexture>().HitTest (Input.mousePosition))
+			if (Input.GetMouseButtonDown(0) && GetComponent<GUITexture>().HitTest (Input.mousePosition))
 			{
 
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.door.truck.cargo.hill.drive.apps");
@@ -56,7 +56,7 @@ public class AdButton : MonoBehaviour {
 
 		if (RollerCoasterAd == true) {
 		
-			if (Input.GetMouseButton(0) && GetComponent<GUITexture>().HitTest (Input.mousePosition))
+			if (Input.GetMouseButtonDown(0) && GetComponent<GUITexture>().HitTest (Input.mousePosition))
 			{
 
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.door.roller.coaster.simulator.baby.free.apps");

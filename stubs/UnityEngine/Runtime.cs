@@ -21,6 +21,7 @@ namespace UnityEngine
 
 		public static Vector3 mousePosition { get { return mouse; } }
 		public static bool GetMouseButton(int button) { return button == 0 && held; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && pressed; }
 		public static bool GetKeyDown(KeyCode k) { return k != KeyCode.None && k == key; }
 	}
 
