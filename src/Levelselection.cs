@@ -341,8 +341,8 @@ public class Levelselection : MonoBehaviour {
 	}
 	
 	public void Mlvl2(){
-		// Ignored unless level 2 is unlocked. Mlvl3..Mlvl6 repeat this with their own key, station
-		// and loaded flag.
+		// Ignored unless level 2 is unlocked. Mlvl3..Mlvl6 repeat this with their own key, station,
+		// loaded flag and time limit.
 		if (PlayerPrefs.GetInt("lvl2") == 1) {
 			
 			WhichLevelIsOn = 2;
@@ -368,6 +368,8 @@ public class Levelselection : MonoBehaviour {
 		
 			Debug.Log("lvl2");
 			SelectionBus.Instance.ActiveControlGui();
+			
+			textshow.time = 170;
 			
 			minicam.gameObject.SetActive(true);
 		}
@@ -398,6 +400,8 @@ public class Levelselection : MonoBehaviour {
 			Debug.Log("lvl3");
 			SelectionBus.Instance.ActiveControlGui();
 			
+			textshow.time = 220;
+			
 			minicam.gameObject.SetActive(true);
 		}
 	}
@@ -426,6 +430,8 @@ public class Levelselection : MonoBehaviour {
 		
 			Debug.Log("lvl4");
 			SelectionBus.Instance.ActiveControlGui();
+			
+			textshow.time = 190;
 			
 			minicam.gameObject.SetActive(true);
 		}
@@ -456,6 +462,8 @@ public class Levelselection : MonoBehaviour {
 			Debug.Log("lvl5");
 			SelectionBus.Instance.ActiveControlGui();
 			
+			textshow.time = 210;
+			
 			minicam.gameObject.SetActive(true);
 		}
 	}
@@ -484,6 +492,8 @@ public class Levelselection : MonoBehaviour {
 		
 			Debug.Log("lvl6");
 			SelectionBus.Instance.ActiveControlGui();
+			
+			textshow.time = 230;
 			
 			minicam.gameObject.SetActive(true);
 		}
