@@ -105,10 +105,11 @@ public class Nguitween : MonoBehaviour {
 			redbus.GetComponent<RCCCarControllerV2> ().canControl = true;
 		}
 
-		// Mirrors the hide step in Update: BusCounter 1 uses bus, 2 or 3 uses buswhite.
-		if (HelperClass.BusCounter == 1) {
+		// Mirrors the hide step in Update: BusCounter 1 uses bus, 2 or 3 uses buswhite. Buses that
+		// gameend hid stay hidden.
+		if (HelperClass.BusCounter == 1 && !gameend.end) {
 			bus.SetActive (true);
-		} else if (HelperClass.BusCounter == 2 || HelperClass.BusCounter == 3) {
+		} else if ((HelperClass.BusCounter == 2 || HelperClass.BusCounter == 3) && !gameend.end) {
 			buswhite.SetActive (true);
 		}
 
@@ -122,8 +123,10 @@ public class Nguitween : MonoBehaviour {
 		gas.SetActive (true);
 		brake.SetActive (true);
 
-		bus.SetActive (true);
-		buswhite.SetActive (true);
+		if (!gameend.end) {
+			bus.SetActive (true);
+			buswhite.SetActive (true);
+		}
 		pausePanel.GetComponent<TweenAlpha>().PlayReverse();
 	}
 
