@@ -261,15 +261,16 @@ public class General : MonoBehaviour
 
 
 
-            // Station6 halves the count instead of subtracting; with integer division 5 becomes 2.
-            // Only the first hidden leaver applies, since all share subtracted.
+            // Station6 halves the count once the second leaver is gone, whichever leaver went
+            // first; with integer division 5 becomes 2.
             if (station6)
             {
-                if (Flare11 != null && Flare11 != null && Flare11.gameObject.activeInHierarchy == false && subtracted == false)
+                if (Flare11 != null && Flare11 != null && Flare11.gameObject.activeInHierarchy == false && counted == false)
                 {
 
                     passengers /= 2;
                     subtracted = true;
+                    counted = true;
                 }
 
 
@@ -342,7 +343,7 @@ public class General : MonoBehaviour
 
 
 
-                if (Flare11 != null && Flare11.gameObject.activeInHierarchy == false && subtracted == false)
+                if (Flare11 != null && Flare11.gameObject.activeInHierarchy == false && counted == false)
                 {
                     passengers = 1;
                     if (people)
@@ -350,6 +351,7 @@ public class General : MonoBehaviour
                         people.SetActive(false);
                     }
                     subtracted = true;
+                    counted = true;
                 }
 
                 if (Flare11 != null && Flare11.transform.position != objreaching.transform.position)
@@ -481,6 +483,7 @@ public class General : MonoBehaviour
 	public bool added2;
 	public bool added3;
 	public bool subtracted;
+	public bool counted;
 
 
     public bool station1;
