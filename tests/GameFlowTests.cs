@@ -79,11 +79,13 @@ public class GameFlowTests
 		Assert.True(Game.Obj("busstopcol").activeSelf);
 	}
 
-	[Fact]
-	public void PassengersLeaveAtTheLevelsStop()
+	[Theory]
+	[InlineData("4 0 104")]	// the second leaver is hidden first
+	[InlineData("0.5 0 100")]	// the first leaver is hidden first
+	public void PassengersLeaveAtTheLevelsStop(string reach)
 	{
 		Game.Board();
-		Game.Do("move BusWhite 0 0 100", "wait 0.07");
+		Game.Do("move busstopcol reach " + reach, "move BusWhite 0 0 100", "wait 0.07");
 		var stop = Game.Get<General>("busstopcol");
 		Transform leaver = stop.Flare1;
 		Assert.Equal("busstopcol person0(Clone)", leaver.name);

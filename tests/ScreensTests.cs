@@ -43,6 +43,11 @@ public class ScreensTests
 		Game.Do("click 300 500");
 		Assert.Equal(0, Game.Count("OpenURL"));
 		Game.Do("click 300 700");
+		for (int i = 0; i < 2; i++)
+		{
+			Host.SetInput(new Vector3(300, 700, 0), true, false, KeyCode.None);
+			Host.Frame(1f / 30f);
+		}
 		Assert.Equal(1, Game.Count(Store + "com.door.army.truck.driver.duty.sim.free.apps"));
 		Assert.Equal(1, Game.Count("OpenURL"));
 	}
@@ -95,6 +100,7 @@ public class ScreensTests
 	public void GameOverTriggerFreezesFadesAndHidesTheBuses()
 	{
 		Game.Load("Mainscene");
+		Game.Choose("Mlvl1");
 		Advertisement.ready = HZVideoAd.ready = true;
 		Game.Do("move BusWhite 100 0 0", "wait 1.1");
 		Assert.Equal(0f, Time.timeScale);
@@ -105,6 +111,10 @@ public class ScreensTests
 		Assert.Equal(1f, Game.Alpha("GameOverPanel"));
 		Assert.Equal(1, Game.Count("ad: Heyzap video shown"));
 		Assert.Equal(0, Game.Count("ad: Unity Ads shown"));
+
+		Game.Do("send NguiTween resume");
+		Assert.False(Game.Obj("BusWhite").activeSelf);
+		Assert.False(Game.Obj("Bus").activeSelf);
 	}
 
 	[Theory]
@@ -147,8 +157,10 @@ public class ScreensTests
 	[Fact]
 	public void TimeLimitFollowsTheLoadedLevel()
 	{
-		Game.Load("Mainscene", () => { HelperClass.showGUI = true; HelperClass.loaded3 = true; });
+		Game.Load("Mainscene", () => { HelperClass.showGUI = true; HelperClass.loaded3 = true; PlayerPrefs.SetInt("lvl4", 1); });
 		Assert.Equal(220f, textshow.time);
+		Game.Choose("Mlvl4");
+		Assert.Equal(190f, textshow.time);
 	}
 
 	[Theory]
