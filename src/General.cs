@@ -252,7 +252,7 @@ public class General : MonoBehaviour
                 anim0.SetBool("walk", true);
 
             }
-            if (Flare1 != null && Flare1.transform.position == objreaching.transform.position)
+            if (Flare1 != null && Flare1.gameObject.activeSelf && Flare1.transform.position == objreaching.transform.position)
             {
                 Flare1.gameObject.SetActive(false);
                 bus.GetComponent<RCCCarControllerV2>().canControl = true;
@@ -281,7 +281,7 @@ public class General : MonoBehaviour
                     anim1.SetBool("walk", true);
 
                 }
-                if (Flare11 != null && Flare11.transform.position == objreaching.transform.position)
+                if (Flare11 != null && Flare11.gameObject.activeSelf && Flare11.transform.position == objreaching.transform.position)
                 {
                     Flare11.gameObject.SetActive(false);
                     bus.GetComponent<RCCCarControllerV2>().canControl = true;
@@ -304,7 +304,7 @@ public class General : MonoBehaviour
                     anim2.SetBool("walk", true);
 
                 }
-                if (Flare111 != null && Flare111.transform.position == objreaching.transform.position)
+                if (Flare111 != null && Flare111.gameObject.activeSelf && Flare111.transform.position == objreaching.transform.position)
                 {
                     Flare111.gameObject.SetActive(false);
                     bus.GetComponent<RCCCarControllerV2>().canControl = true;
@@ -326,7 +326,7 @@ public class General : MonoBehaviour
                     anim3.SetBool("walk", true);
 
                 }
-                if (Flare1111 != null && Flare1111.transform.position == objreaching.transform.position)
+                if (Flare1111 != null && Flare1111.gameObject.activeSelf && Flare1111.transform.position == objreaching.transform.position)
                 {
                     Flare1111.gameObject.SetActive(false);
                     bus.GetComponent<RCCCarControllerV2>().canControl = true;
@@ -361,7 +361,7 @@ public class General : MonoBehaviour
                     anim1.SetBool("walk", true);
 
                 }
-                if (Flare11 != null && Flare11.transform.position == objreaching.transform.position)
+                if (Flare11 != null && Flare11.gameObject.activeSelf && Flare11.transform.position == objreaching.transform.position)
                 {
                     Flare11.gameObject.SetActive(false);
                     bus.GetComponent<RCCCarControllerV2>().canControl = true;
@@ -382,7 +382,7 @@ public class General : MonoBehaviour
                     anim2.SetBool("walk", true);
 
                 }
-                if (Flare111 != null && Flare111.transform.position == objreaching.transform.position)
+                if (Flare111 != null && Flare111.gameObject.activeSelf && Flare111.transform.position == objreaching.transform.position)
                 {
                     Flare111.gameObject.SetActive(false);
                     bus.GetComponent<RCCCarControllerV2>().canControl = true;
@@ -405,7 +405,7 @@ public class General : MonoBehaviour
                     anim3.SetBool("walk", true);
 
                 }
-                if (Flare1111 != null && Flare1111.transform.position == objreaching.transform.position)
+                if (Flare1111 != null && Flare1111.gameObject.activeSelf && Flare1111.transform.position == objreaching.transform.position)
                 {
                     Flare1111.gameObject.SetActive(false);
                     bus.GetComponent<RCCCarControllerV2>().canControl = true;
@@ -550,15 +550,13 @@ public class General : MonoBehaviour
                     anim2.SetBool("walk", true);
                     persons[2].transform.position = Vector3.MoveTowards(persons[2].transform.position, bustrans.position, 3 * Time.deltaTime);
                 }
-                if (persons[2].transform.position == bustrans.position)
+                if (persons[2].gameObject.activeSelf && persons[2].transform.position == bustrans.position)
                 {
                     persons[2].gameObject.SetActive(false);
                     bus.GetComponent<RCCCarControllerV2>().canControl = true;
                     gas.SetActive(true);
                     brake.SetActive(true);
                     picked = true;
-                    // Invoke is re-queued on every stay step while the third person sits on the
-                    // bus, so ActiveEndingPointAgain can run several times.
                     Invoke("ActiveEndingPointAgain",2f);
                 }
             

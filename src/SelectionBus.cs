@@ -207,6 +207,7 @@ public class SelectionBus : MonoBehaviour
 
             Bus2.gameObject.GetComponent<RCCCarControllerV2>().canControl = false;
             Bus2.gameObject.GetComponent<RCCCarControllerV2>().dashBoard = false;
+            Bus2.gameObject.transform.GetChild(0).gameObject.SetActive(false);
 
             Bus3.gameObject.GetComponent<RCCCarControllerV2>().canControl = true;
             Bus3.gameObject.transform.GetChild(0).gameObject.SetActive(true);
