@@ -265,7 +265,7 @@ public class General : MonoBehaviour
             // first; with integer division 5 becomes 2.
             if (station6)
             {
-                if (Flare11 != null && Flare11 != null && Flare11.gameObject.activeInHierarchy == false && counted == false)
+                if (Flare11 != null && Flare11.gameObject.activeInHierarchy == false && counted == false)
                 {
 
                     passengers /= 2;
@@ -274,7 +274,7 @@ public class General : MonoBehaviour
                 }
 
 
-                if (Flare11 != null && Flare11 != null && Flare11.transform.position != objreaching.transform.position)
+                if (Flare11 != null && Flare11.transform.position != objreaching.transform.position)
                 {
                     Flare11.transform.position = Vector3.MoveTowards(Flare11.transform.position, objreaching.transform.position, 2 * Time.deltaTime);
                     Flare11.transform.LookAt(objreaching.transform);
